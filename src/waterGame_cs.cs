@@ -34,12 +34,12 @@ public class waterGame_cs : MonoBehaviour {
         }
         scoreText.GetComponent<Text>().text = (score + "分！");
         scoreText.SetActive(true);
+        StopAllCoroutines();
         StartCoroutine(Destroy());
     }
 
     IEnumerator Destroy() {
-        // Hides the score after 2 s. An earlier run of this coroutine can hide a newer score
-        // sooner.
+        // Hides the score after 2 s.
         yield return new WaitForSeconds(2);
         scoreText.SetActive(false);
     }
