@@ -15,6 +15,7 @@ public class waterGame_cs : MonoBehaviour {
     }
     public void GetStart() {
         click.SetActive(true);
+        score = 0;
     }
 
     public void AddScore() {

@@ -65,9 +65,10 @@ public class PlayerTests {
 
     [Fact]
     public void MiniGameShowsTheScore() {
-        var lines = InMain("WaterGame GetStart\nWaterGame AddScore\nWaterGame AddScore\nWaterGame EndGame\nWaterGame ShowScore\n");
+        var lines = InMain("WaterGame GetStart\nWaterGame AddScore\nWaterGame AddScore\nWaterGame EndGame\nWaterGame ShowScore\nWaterGame GetStart\nWaterGame AddScore\nWaterGame ShowScore\n");
         Assert.Equal("Main: Click", lines[0]);
         Assert.Equal("Main: Score 1分！", lines[4]);
+        Assert.Equal("Main: Click Score 0.5分！", lines[7]);
     }
 
     [Fact]
