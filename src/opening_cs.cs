@@ -3,7 +3,7 @@ using System.Collections;
 using UnityEngine.UI;
 
 public class opening_cs : MonoBehaviour {
-    bool start = new bool();
+    bool start;
 
     public GameObject video;
     public GameObject Loading; //加载界面
