@@ -36,10 +36,10 @@ public class waterGame_cs : MonoBehaviour {
         scoreText.GetComponent<Text>().text = (score + "分！");
         scoreText.SetActive(true);
         StopAllCoroutines();
-        StartCoroutine(Destroy());
+        StartCoroutine(HideScore());
     }
 
-    IEnumerator Destroy() {
+    IEnumerator HideScore() {
         // Hides the score after 2 s.
         yield return new WaitForSeconds(2);
         scoreText.SetActive(false);
